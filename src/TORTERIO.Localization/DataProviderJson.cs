@@ -44,6 +44,8 @@ namespace TORTERIO.Localization
                                           .FirstOrDefault();
                 if (string.IsNullOrEmpty(returnValue))
                     returnValue = resourceKey;
+                if (@params?.Length > 0)
+                    returnValue = string.Format(returnValue, @params);
             }
             return returnValue;
         }

@@ -72,6 +72,14 @@ namespace TORTERIO.Localization.Tests
         }
 
         [Fact]
+        public void GetResource_FormatsValueWithParamsOnly()
+        {
+            Initialize("en-US", string.Empty);
+            Assert.Equal("Hello Anna, 3 items", ResourceManager.Instance.GetResource("Greeting", "Anna", "3"));
+            Assert.Equal("Set {like this}", ResourceManager.Instance.GetResource("Braces"));
+        }
+
+        [Fact]
         public void TypeDescriptor_ReadsLocalizedDisplayNameAndCategory()
         {
             Initialize("en-US", string.Empty);
