@@ -52,7 +52,8 @@ namespace TORTERIO.Localization
 
         private void InitializeJsonFile()
         {
-            m_Datatable = JsonConvert.DeserializeObject<DataTable>(File.ReadAllText(JsonFile, Encoding.UTF8));
+            if (JsonFile != null)
+                m_Datatable = JsonConvert.DeserializeObject<DataTable>(File.ReadAllText(JsonFile, Encoding.UTF8));
         }
     }
 }
