@@ -40,8 +40,7 @@ namespace TORTERIO.Localization
                                                                                                                                                  : 1
                                    select row.Field<string>("ResourceValue");
 
-                returnValue = queryResults.Select(row => row)
-                                          .FirstOrDefault();
+                returnValue = queryResults.FirstOrDefault();
                 if (string.IsNullOrEmpty(returnValue))
                     returnValue = resourceKey;
                 if (@params?.Length > 0)
